@@ -1,7 +1,7 @@
 #!/bin/bash
 # Builds RtaInfo and the PLM stand-in, starts the stand-in on loopback and runs RtaInfo against it.
 cd "$(dirname "$0")/.." || exit 1
-dotnet build src/ElbeTor/ElbeTor/RtaInfo >/dev/null && dotnet build stubs/plm >/dev/null || { echo "build failed"; exit 1; }
+dotnet build -v q src/ElbeTor/ElbeTor/RtaInfo && dotnet build -v q stubs/plm || { echo "build failed"; exit 1; }
 port=$((20000 + RANDOM % 20000))
 stubs/plm/bin/Debug/net10.0/plm --urls http://127.0.0.1:$port >/dev/null &
 trap "kill $!" EXIT
