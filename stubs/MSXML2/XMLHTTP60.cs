@@ -1,5 +1,6 @@
 // Stand-in for MSXML2 (msxml6.dll, the Windows-only MSXML 6.0 COM library): the members of
-// XMLHTTP60 that RtaInfo calls, doing the real request with HttpClient (which honours http_proxy).
+// XMLHTTP60 that RtaInfo calls, doing the real request, synchronously as RtaInfo opens it, with HttpClient
+// (which honours http_proxy).
 using System.IO;
 using System.Net.Http;
 
@@ -7,7 +8,7 @@ namespace MSXML2
 {
     public interface XMLHTTP60
     {
-        void open(string method, string url);
+        void open(string method, string url, bool async);
         void send();
         string responseText { get; }
     }
@@ -18,7 +19,7 @@ namespace MSXML2
 
         public string responseText { get; private set; }
 
-        public void open(string method, string url)
+        public void open(string method, string url, bool async)
         {
             request = new HttpRequestMessage(new HttpMethod(method), url);
         }

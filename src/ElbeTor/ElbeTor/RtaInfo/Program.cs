@@ -90,7 +90,7 @@ namespace RtaInfo
         {
             MSXML2.XMLHTTP60 req = new MSXML2.XMLHTTP60Class();
 
-            req.open("POST", mqlUrl + Uri.EscapeDataString(query));
+            req.open("POST", mqlUrl + Uri.EscapeDataString(query), false);
             req.send();
 
             string res = req.responseText;
