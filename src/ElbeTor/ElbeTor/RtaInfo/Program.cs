@@ -93,9 +93,7 @@ namespace RtaInfo
             req.open("POST", mqlUrl + Uri.EscapeDataString(query), false);
             req.send();
 
-            string res = req.responseText;
-
-            return res.Trim();
+            return req.responseText.Trim();
 
         }
     }
